@@ -2,6 +2,8 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using project_cg;
+using CommLib;
+using GameFramework;
 
 /// <summary>
 /// 游戏数据统一管理类。
@@ -791,7 +793,7 @@ public class G_Data
                 case G_ValueType.String:
                     {
                         float val = -1;
-                        float.TryParse(sVal, out val);
+                        if (!float.TryParse(sVal, out val)) val = -1;
                         return val;
                     }
             }
@@ -810,7 +812,7 @@ public class G_Data
                 case G_ValueType.String:
                     {
                         int val = -1;
-                        int.TryParse(sVal, out val);
+                        if (!int.TryParse(sVal, out val)) val = -1;
                         return val;
                     }
             }

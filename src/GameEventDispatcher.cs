@@ -1,6 +1,8 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using CommLib;
+using GameFramework;
 
 /// <summary>
 /// 游戏里的全局事件监听与派发

@@ -1,0 +1,13 @@
+namespace project_cg
+{
+    /// <summary>
+    /// 日志输出
+    /// </summary>
+    public class Log
+    {
+        public static void d(string msg)
+        {
+            UnityEngine.Debug.Log(msg);
+        }
+    }
+}
