@@ -18,36 +18,41 @@ public class GameEventDispatcher  {
 		if (evt == null) {
 			return;
 		}
+		bool wasDispatching = isDispatching;
 		isDispatching = true;
 		
-		if(events.ContainsKey(evt._TAG))
-		{
-			var list = events[evt._TAG];
-			var count = list.Count;
-            for (int i = 0; i < count; i++)
+		try {
+			if(events.ContainsKey(evt._TAG))
 			{
-                if (i >= list.Count)
-                {
-                    break;
-                }
-				var onEvt = list[i];
-				if(onEvt != null){
-					onEvt(sender, evt);
-				}
-			}    
+				var list = events[evt._TAG];
+				var count = list.Count;
+	            for (int i = 0; i < count; i++)
+				{
+	                if (i >= list.Count)
+	                {
+	                    break;
+	                }
+					var onEvt = list[i];
+					if(onEvt != null){
+						onEvt(sender, evt);
+					}
+				}    
 			
+			}
+		} finally {
+			if(!wasDispatching && cacheRemove.Count > 0){
+				foreach(KeyValuePair<string, OnGameEvent> pair in cacheRemove){
+	                 if(events.ContainsKey(pair.Key)) events[pair.Key].Remove(pair.Value);
+	                 if(events.ContainsKey(pair.Key)) events[pair.Key].Remove(pair.Value);
+	            }
+				cacheRemove.Clear();
+			}
+			isDispatching = wasDispatching;
 		}
-		if(cacheRemove.Count > 0){
-			foreach(KeyValuePair<string, OnGameEvent> pair in cacheRemove){
-                 if(events.ContainsKey(pair.Key)) events[pair.Key].Remove(pair.Value);
-                 if(events.ContainsKey(pair.Key)) events[pair.Key].Remove(pair.Value);
-            }
-			cacheRemove.Clear();
-		}
-		isDispatching = false;
 	}
 
 	public static void addListener(string tag, OnGameEvent evt){
+		cacheRemove.RemoveAll(pair => pair.Key == tag && pair.Value == evt); // 派发中移除后又添加的监听器不再移除
 		if(!events.ContainsKey(tag)){
 			events.Add(tag, new List<OnGameEvent>());
 		}

@@ -143,6 +143,32 @@ namespace Game.Tests
             GameEventDispatcher.removeListener("G_HealthEvent", onHealth);
             Assert.Equal(1, once);
             Assert.Equal(2, calls);
+
+            // A nested dispatch leaves removals to the outer one; a listener removed and added again stays.
+            OnGameEvent nests = (sender, evt) => GameDataManager.setVal(G_DataType.Coin_Collection, 4);
+            OnGameEvent reAdds = (sender, evt) =>
+            {
+                GameEventDispatcher.removeListener("G_HealthEvent", onHealth);
+                GameEventDispatcher.addListener("G_HealthEvent", onHealth);
+            };
+            GameEventDispatcher.addListener("G_HealthEvent", nests);
+            GameEventDispatcher.addListener("G_HealthEvent", removesItself);
+            GameEventDispatcher.addListener("G_HealthEvent", onHealth);
+            GameEventDispatcher.addListener("G_HealthEvent", reAdds);
+            GameDataManager.setVal(G_DataType.Health, 60);
+            GameEventDispatcher.removeListener("G_HealthEvent", nests);
+            GameDataManager.setVal(G_DataType.Health, 50);
+            GameEventDispatcher.removeListener("G_HealthEvent", reAdds);
+            GameEventDispatcher.removeListener("G_HealthEvent", onHealth);
+            Assert.Equal(2, once);
+            Assert.Equal(4, calls);
+
+            // After a listener throws, it can still be removed.
+            OnGameEvent throws = (sender, evt) => throw new System.InvalidOperationException();
+            GameEventDispatcher.addListener("G_HealthEvent", throws);
+            Assert.Throws<System.InvalidOperationException>(() => GameDataManager.setVal(G_DataType.Health, 40));
+            GameEventDispatcher.removeListener("G_HealthEvent", throws);
+            GameDataManager.setVal(G_DataType.Health, 30);
         }
 
         [Fact]
