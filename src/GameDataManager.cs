@@ -330,7 +330,7 @@ public class GameDataManager
     /// </summary>
     public static void Reset()
     {
-        for (G_DataType i = G_DataType.Var_Start; (int)i <= 149; i++)
+        for (G_DataType i = G_DataType.Var_Start; i <= G_DataType.Var_End; i++)
         {
             mData.data[(int)i].Reset();
         }
@@ -655,7 +655,7 @@ public class GameDataManager
     public static void ResetInGame()
     {
         Log.d("ResetInGame");
-        for(G_DataType i = G_DataType.Var_Start;(int)i < 100; i++)
+        for(G_DataType i = G_DataType.Var_Start;i < G_DataType.D_Reset_At_Game_Start_End; i++)
         {
             mData.data[(int)i].Reset();
         }
