@@ -166,7 +166,7 @@ public class GameDataManager
     public static int getCurrentRoleIndex()
     {
         int roleId = getVali(G_DataType.Role_Id);
-        return roleId >= 100 ? (roleId - 100) : roleId;
+        return roleId >= (int)ItemID.Role1 ? (roleId - (int)ItemID.Role1) : roleId;
     }
 
     /// <summary>
@@ -178,7 +178,7 @@ public class GameDataManager
     public static int getCurrentRoleId()
     {
         int roleId = getVali(G_DataType.Role_Id);
-        return roleId < 100 ? (roleId + 100) : roleId;
+        return roleId < (int)ItemID.Role1 ? (roleId + (int)ItemID.Role1) : roleId;
     }
 
     public static int getCurrentRiderIndex()
@@ -188,7 +188,7 @@ public class GameDataManager
         {
             return -1;
         }
-        return riderId >= 930 ? (riderId - 930) : riderId;
+        return riderId >= (int)ItemID.Rider_Start ? (riderId - (int)ItemID.Rider_Start) : riderId;
     }
 
     public static int getCurrentRiderId()
@@ -198,7 +198,7 @@ public class GameDataManager
         {
             return -1;
         }
-        return riderId < 930 ? riderId + 930 : riderId;
+        return riderId < (int)ItemID.Rider_Start ? riderId + (int)ItemID.Rider_Start : riderId;
     }
 
     public static int getCurrentSnowboardIndex()
@@ -208,7 +208,7 @@ public class GameDataManager
         {
             return -1;
         }
-        return snowboardId >= 960 ? (snowboardId - 960) : snowboardId;
+        return snowboardId >= (int)ItemID.Snow_Board ? (snowboardId - (int)ItemID.Snow_Board) : snowboardId;
     }
 
     public static int getCurrentSnowboardId()
@@ -218,7 +218,7 @@ public class GameDataManager
         {
             return -1;
         }
-        return snowboardId < 960 ? snowboardId + 960 : snowboardId;
+        return snowboardId < (int)ItemID.Snow_Board ? snowboardId + (int)ItemID.Snow_Board : snowboardId;
     }
 
     public static GameChannel getCurrentChannel()
@@ -234,7 +234,7 @@ public class GameDataManager
     public static int getCurrentPetIndex()
     {
         int petId = getVali(G_DataType.Pet_ID);
-        return petId >= 31 ? (petId - 31) : petId;
+        return petId >= (int)ItemID.Pet1 ? (petId - (int)ItemID.Pet1) : petId;
     }
 
     public static int getCurrentPetId()
@@ -244,7 +244,7 @@ public class GameDataManager
         {
             return -1;
         }
-        return petId < 31 ? petId + 31 : petId;
+        return petId < (int)ItemID.Pet1 ? petId + (int)ItemID.Pet1 : petId;
     }
 
     /// <summary>
