@@ -364,12 +364,12 @@ public class GameDataManager
                     setVal(G_DataType.Score_Highest, curScore);
                 }
                 break;
-            case G_DataType.Var_Start:
-                int curStart = getVali(G_DataType.Start);
-                int varStart = getVali(G_DataType.Var_Start);
-                if (curStart < varStart)
+            case G_DataType.Distance_Game:
+                int curHigherDistance = getVali(G_DataType.Distance_Highest);
+                int curDistance = getVali(G_DataType.Distance_Game);
+                if (curHigherDistance < curDistance)
                 {
-                    setVal(G_DataType.Start, varStart);
+                    setVal(G_DataType.Distance_Highest, curDistance);
                 }
                 break;
         }
@@ -392,12 +392,12 @@ public class GameDataManager
                     setVal(G_DataType.Score_Highest, curScore);
                 }
                 break;
-            case G_DataType.Var_Start:
-                int curStart = getVali(G_DataType.Start);
-                int varStart = getVali(G_DataType.Var_Start);
-                if (curStart < varStart)
+            case G_DataType.Distance_Game:
+                int curHigherDistance = getVali(G_DataType.Distance_Highest);
+                int curDistance = getVali(G_DataType.Distance_Game);
+                if (curHigherDistance < curDistance)
                 {
-                    setVal(G_DataType.Start, varStart);
+                    setVal(G_DataType.Distance_Highest, curDistance);
                 }
                 break;
         }
@@ -425,12 +425,12 @@ public class GameDataManager
                     setVal(G_DataType.Score_Highest, curScore);
                 }
                 break;
-            case G_DataType.Var_Start:
-                float curStart = getValf(G_DataType.Start);
-                float varStart = getValf(G_DataType.Var_Start);
-                if (curStart < varStart)
+            case G_DataType.Distance_Game:
+                float curHigherDistance = getValf(G_DataType.Distance_Highest);
+                float curDistance = getValf(G_DataType.Distance_Game);
+                if (curHigherDistance < curDistance)
                 {
-                    setVal(G_DataType.Start, varStart);
+                    setVal(G_DataType.Distance_Highest, curDistance);
                 }
                 break;
         }
@@ -453,12 +453,12 @@ public class GameDataManager
                     setVal(G_DataType.Score_Highest, curScore);
                 }
                 break;
-            case G_DataType.Var_Start:
-                float curStart = getValf(G_DataType.Start);
-                float varStart = getValf(G_DataType.Var_Start);
-                if (curStart < varStart)
+            case G_DataType.Distance_Game:
+                float curHigherDistance = getValf(G_DataType.Distance_Highest);
+                float curDistance = getValf(G_DataType.Distance_Game);
+                if (curHigherDistance < curDistance)
                 {
-                    setVal(G_DataType.Start, varStart);
+                    setVal(G_DataType.Distance_Highest, curDistance);
                 }
                 break;
         }
