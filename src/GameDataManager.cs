@@ -24,15 +24,15 @@ public class GameDataManager
             int activityId = getActivityId();
             setVal(G_DataType.Activity_ID, activityId);
 
-            var type = new List<G_DataType>();            
-            type.Add(G_DataType.Weapon_Id);
-            type.Add(G_DataType.Pet_ID);
-            type.Add(G_DataType.Rider_ID);
-            type.Add(G_DataType.Snow_Board_Index);
-            var count = type.Count;
+            var types = new List<G_DataType>();            
+            types.Add(G_DataType.Weapon_Id);
+            types.Add(G_DataType.Pet_ID);
+            types.Add(G_DataType.Rider_ID);
+            types.Add(G_DataType.Snow_Board_Index);
+            var count = types.Count;
             for( int i =0;i < count; i++)
             {
-                setVal(type[i], -1);
+                setVal(types[i], -1);
             }
             setVal(G_DataType.Game_Level, -9999);
             CurrentGaming = false;
